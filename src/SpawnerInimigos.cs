@@ -154,14 +154,14 @@ public partial class SpawnerInimigos : MonoBehaviour
         int pos = 0;
 
         // The loudest lane is used unless it has already had more than 3 spawns in a row. In that
-        // case the second-loudest band's index is taken instead.
+        // case the second-loudest band's lane (its index + 1) is taken instead.
         if (maxIndex == 0)
         {
             if (nVezesSeguidasPos1 > 3)
             {
                 List<float> descendingList = bandasfoo;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg);
+                maxIndex = bandasfoo.IndexOf(seg) + 1;
                 pos = maxIndex;
 
                 nVezesSeguidasPos1 = 0;
@@ -203,7 +203,7 @@ public partial class SpawnerInimigos : MonoBehaviour
             {
                 List<float> descendingList = bandasfoo;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg);
+                maxIndex = bandasfoo.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos2 = 0;
                 if (maxIndex == 1)
@@ -244,7 +244,7 @@ public partial class SpawnerInimigos : MonoBehaviour
             {
                 List<float> descendingList = bandasfoo;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg);
+                maxIndex = bandasfoo.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos3 = 0;
                 if (maxIndex == 1)
