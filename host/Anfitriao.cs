@@ -28,7 +28,7 @@ public static class Anfitriao {
         string[] partes = linha.Trim().Split(new[] { ' ' }, 2);
         string arg = partes.Length > 1 ? partes[1].Trim() : string.Empty;
         int frames = 1;
-        string cena = Motor.cenaAtual;
+        int cargas = Motor.cargas;
         switch (partes[0]) {
             case "click":
                 Button botao = GameObject.Find(arg)?.GetComponent<Button>();
@@ -71,8 +71,8 @@ public static class Anfitriao {
                 return;
         }
         // Uma cena nova corre o seu primeiro frame antes do comando seguinte.
-        for (int i = 0; (i < frames || cena != Motor.cenaAtual) && !Motor.terminado; i++) {
-            if (i >= frames) cena = Motor.cenaAtual;
+        for (int i = 0; (i < frames || cargas != Motor.cargas) && !Motor.terminado; i++) {
+            if (i >= frames) cargas = Motor.cargas;
             Motor.Frame();
         }
     }

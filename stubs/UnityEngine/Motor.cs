@@ -15,6 +15,7 @@ namespace UnityEngine {
         /// </summary>
         public static readonly Dictionary<string, Action> cenas = new Dictionary<string, Action>();
         public static string cenaAtual;
+        public static int cargas;
         public static bool terminado;
 
         internal static List<GameObject> objetos = new List<GameObject>();
@@ -47,6 +48,8 @@ namespace UnityEngine {
             Directory.CreateDirectory(pastaDados);
             Application.dataPath = pastaAssets;
             Screen.SetResolution(1080, 1920, true);
+            Screen.sleepTimeout = Application.targetFrameRate = 0;
+            Input.teclas.Clear();
             Time.time = 0;
             Time.frameCount = 0;
             Random.gerador = new System.Random(1);
@@ -232,6 +235,7 @@ namespace UnityEngine {
             Desativado();
             carregamentos.Clear();
             cenaAtual = nome;
+            cargas++;
             int inicio = objetos.Count;
             construindo = true;
             try {
