@@ -55,6 +55,14 @@ public static class Cenas {
         alvo.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(alvo, valor);
     }
 
+    private static Button Voltar(string nivel) {
+        Button voltar = Botao("Voltar");
+        BtnCarregarNivel carregar = voltar.gameObject.AddComponent<BtnCarregarNivel>();
+        carregar.nivelAcarregar = nivel;
+        carregar.btnSom = Som(voltar.gameObject);
+        return voltar;
+    }
+
     private static void Anuncios() {
         if (AdsManager.instance == null) Obj("AdsManager").AddComponent<AdsManager>();
     }
@@ -193,10 +201,7 @@ public static class Cenas {
         anima.bestTexto = best.gameObject;
         anima.pontos = menu.pontosMusicaText.gameObject;
 
-        Button voltar = Botao("Voltar");
-        BtnCarregarNivel carregar = voltar.gameObject.AddComponent<BtnCarregarNivel>();
-        carregar.nivelAcarregar = "Menu Inicial";
-        carregar.btnSom = Som(voltar.gameObject);
+        Button voltar = Voltar("Menu Inicial");
         GameObject back = Obj("BotaoBack");
         BotaoBackSelecionarMusica backLista = back.AddComponent<BotaoBackSelecionarMusica>();
         backLista.btnRetornar = voltar.gameObject;
@@ -367,10 +372,7 @@ public static class Cenas {
         Button partilhar = Botao("Partilhar");
         partilhar.onClick.AddListener(partilhar.gameObject.AddComponent<PartilharScreenshot>().ShareImage);
 
-        Button voltar = Botao("Voltar");
-        BtnCarregarNivel carregar = voltar.gameObject.AddComponent<BtnCarregarNivel>();
-        carregar.nivelAcarregar = "Lista Musicas";
-        carregar.btnSom = Som(voltar.gameObject);
+        Voltar("Lista Musicas");
         GameObject back = Obj("BotaoBack");
         BotaoBackMudarCena backCena = back.AddComponent<BotaoBackMudarCena>();
         backCena.proximaCena = "Lista Musicas";

@@ -1,42 +1,52 @@
 /// <summary>
 /// Valores de afinação do jogo. EstadoJogo escolhe-os pela dificuldade no início de cada ronda;
-/// os valores iniciais são os de Normal. Velocidades em unidades por frame (o ecrã tem 10 de
+/// até lá valem os de Normal. Velocidades em unidades por frame (o ecrã tem 10 de
 /// altura), tempos de disparo em frames, tempos de spawn em segundos.
 /// </summary>
 public static class Constantes {
 
-    public static float VELOCIDADE_INIMIGO_MIN = 0.03f;
-    public static float VELOCIDADE_INIMIGO_MED = 0.04f;
-    public static float VELOCIDADE_RAPIDA = 0.05f;
-    public static float VELOCIDADE_INIMIGO_MT_RAPIDA = 0.065f;
-    public static float VELOCIDADE_INIMIGO_ULTRA_RAPIDA = 0.08f;
+    static Constantes() {
+        SetVelocidadeInimigos_Normal();
+        SetTempoSpawn_Normal();
+        SetDimensoesInimigos_Normal();
+        SetDanoBalas_Normal();
+        SetVelocidadeBalas_Normal();
+        SetDisparo_IncAjuste_Normal();
+        SetVidaMinimaInimigo_Normal();
+    }
 
-    public static float TEMPO_SPAWN_LENTO = 1.2f;
-    public static float TEMPO_SPAWN_MEDIO = 0.9f;
-    public static float TEMPO_SPAWN_RAPIDO = 0.7f;
-    public static float TEMPO_SPAWN_MT_RAPIDO = 0.55f;
-    public static float TEMPO_SPAWN_ULTRA_RAPIDO = 0.4f;
+    public static float VELOCIDADE_INIMIGO_MIN;
+    public static float VELOCIDADE_INIMIGO_MED;
+    public static float VELOCIDADE_RAPIDA;
+    public static float VELOCIDADE_INIMIGO_MT_RAPIDA;
+    public static float VELOCIDADE_INIMIGO_ULTRA_RAPIDA;
 
-    public static float LIMITE_MINIMO_SCALE_INIMIGO = 0.5f;
-    public static float LIMITE_MAXIMO_SCALE_INIMIGO = 0.8f;
+    public static float TEMPO_SPAWN_LENTO;
+    public static float TEMPO_SPAWN_MEDIO;
+    public static float TEMPO_SPAWN_RAPIDO;
+    public static float TEMPO_SPAWN_MT_RAPIDO;
+    public static float TEMPO_SPAWN_ULTRA_RAPIDO;
 
-    public static float DANO_BALA_1 = 0.2f;
-    public static float DANO_BALA_2 = 0.35f;
-    public static float DANO_BALA_3 = 0.1f;
-    public static float DANO_BALA_4 = 0.18f;
-    public static float DANO_BALA_5 = 0.12f;
-    public static float DANO_BALA_6 = 0.2f;
-    public static float DANO_BALA_7 = 0.15f;
-    public static float DANO_BALA_8 = 0.25f;
+    public static float LIMITE_MINIMO_SCALE_INIMIGO;
+    public static float LIMITE_MAXIMO_SCALE_INIMIGO;
 
-    public static float VELOCIDADE_BALAS = 0.2f;
+    public static float DANO_BALA_1;
+    public static float DANO_BALA_2;
+    public static float DANO_BALA_3;
+    public static float DANO_BALA_4;
+    public static float DANO_BALA_5;
+    public static float DANO_BALA_6;
+    public static float DANO_BALA_7;
+    public static float DANO_BALA_8;
 
-    public static int BALA_SEM_DISPARAR_INC_BALA1 = 12;
-    public static int BALA_SEM_DISPARAR_INC_BALA2 = 16;
-    public static int BALA_SEM_DISPARAR_INC_BALA3 = 20;
-    public static int BALA_SEM_DISPARAR_INC_BALA4 = 24;
+    public static float VELOCIDADE_BALAS;
 
-    public static float VIDA_MINIMA_INIMIGO = 0.1f;
+    public static int BALA_SEM_DISPARAR_INC_BALA1;
+    public static int BALA_SEM_DISPARAR_INC_BALA2;
+    public static int BALA_SEM_DISPARAR_INC_BALA3;
+    public static int BALA_SEM_DISPARAR_INC_BALA4;
+
+    public static float VIDA_MINIMA_INIMIGO;
 
     public static void SetVelocidadeInimigos_Normal() {
         VELOCIDADE_INIMIGO_MIN = 0.03f;
