@@ -60,10 +60,7 @@ namespace UnityEngine {
         /// Takes an object out of the world as a prefab: it does not run; Instantiate copies it.
         /// </summary>
         public static GameObject Modelo(GameObject g) {
-            foreach (GameObject o in g.transform.Arvore()) {
-                o.modelo = true;
-                objetos.Remove(o);
-            }
+            foreach (GameObject o in g.transform.Arvore()) objetos.Remove(o);
             return g;
         }
 

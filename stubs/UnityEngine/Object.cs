@@ -49,7 +49,7 @@ namespace UnityEngine {
 
     public class GameObject : Object {
         internal List<Component> componentes = new List<Component>();
-        internal bool ativo = true, mantido, modelo;
+        internal bool ativo = true, mantido;
         public string tag = "Untagged";
         public Transform transform { get; private set; }
 
