@@ -225,11 +225,8 @@ namespace UnityEngine {
                 return;
             }
             Console.WriteLine("[Cena] " + nome);
-            foreach (GameObject g in objetos.Where(g => !g.transform.Raiz().gameObject.mantido).ToList()) {
-                g.destruido = true;
-                objetos.Remove(g);
-            }
-            Desativado();
+            aDestruir.AddRange(objetos.Where(g => g.transform.parent == null && !g.mantido));
+            Limpar();
             carregamentos.Clear();
             cenaAtual = nome;
             cargas++;
