@@ -58,11 +58,12 @@ public class AtualizadorScore : MonoBehaviour
         if (!EstadoJogo.instance.jogoPausado)
         {
 
-            // After 20 frames the red loss animation stops, even if the display has not caught up,
-            // and the font size is restored.
+            // After 20 frames the red loss animation stops: the display takes the score and the font
+            // size is restored.
             if (framesTempoVerm == 20)
             {
                 diminuir = false;
+                pontuacaoDisplay = pontuacao;
                 framesTempoVerm = 0;
                 scoreTexto.fontSize = tamanhoFonteInicial;
             }
@@ -143,8 +144,8 @@ public class AtualizadorScore : MonoBehaviour
     }
     void diminuirScoreAnim()
     {
-        // A loss counts in steps of 10 with no clamp. The step stays at 10 for the next gain that
-        // starts within 10 points.
+        // A loss counts in steps of 10, clamped at the score. The step stays at 10 for the next gain
+        // that starts within 10 points.
         velocidadeIncremento = 10;
         if (pontuacaoDisplay != pontuacao)
         {
@@ -154,10 +155,14 @@ public class AtualizadorScore : MonoBehaviour
             if (pontuacaoDisplay < pontuacao)
             {
                 pontuacaoDisplay += velocidadeIncremento;
+                if (pontuacaoDisplay > pontuacao)
+                    pontuacaoDisplay = pontuacao;
             }
             else
             {
                 pontuacaoDisplay -= velocidadeIncremento;
+                if (pontuacaoDisplay < pontuacao)
+                    pontuacaoDisplay = pontuacao;
             }
         }
         else

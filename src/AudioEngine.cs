@@ -105,8 +105,8 @@ public class AudioEngine : MonoBehaviour
         }
         // amplitudeHighest starts at 0, so the first non-silent frame sets it and amplitude
         // becomes 1.
-        amplitude = currentAmplitude / amplitudeHighest;
-        amplitudeBuffer = currentAmplitudeBuffer / amplitudeHighest;
+        amplitude = amplitudeHighest > 0 ? currentAmplitude / amplitudeHighest : 0;
+        amplitudeBuffer = amplitudeHighest > 0 ? currentAmplitudeBuffer / amplitudeHighest : 0;
     }
 
     void AudioProfile(float audioProfile)
@@ -201,15 +201,15 @@ public class AudioEngine : MonoBehaviour
         //obtém-se a informação do ficheiro de audio em formato AudioClip
         AudioClip clip = audioLoader.GetAudioClip(false,true);
 
-        //espera até a informação está completamente carregada;
-        while (clip.loadState != AudioDataLoadState.Loaded)
+        //espera até a informação estar completamente carregada, ou até falhar;
+        while (clip.loadState != AudioDataLoadState.Loaded && clip.loadState != AudioDataLoadState.Failed)
         {
             yield return null;
         }
         //atribui-se a informação ao audiosource, para posterior utilização 
         audioSource.clip = clip;
-        // The flag and Play happen in the same frame. EstadoJogo's end check therefore can't see a
-        // loaded scene whose clip has not started.
+        // The flag and Play happen in the same frame, so EstadoJogo's end check sees a clip that has
+        // started; one that failed to load never plays, and the round ends.
         EstadoJogo.instance.cenaCarregada = true;
         audioSource.Play();
     }

@@ -42,7 +42,7 @@ public class Barras : MonoBehaviour {
     void Update() {
         if (!EstadoJogo.instance.jogoPausado)
         {
-            if (limitador == 5)
+            if (limitador >= 5)
             {
                 limitador = 0;
             }

@@ -70,11 +70,11 @@ public class CameraEfeitos : MonoBehaviour
         }
         else
         {
-            if (camera.orthographicSize > zoomDesejado)
+            if (camera.orthographicSize > zoomDesejado + zoomIncrementos_Passos / 2f)
             {
                 camera.orthographicSize -= zoomIncrementos_Passos;
             }
-            else if (camera.orthographicSize < zoomDesejado)
+            else if (camera.orthographicSize < zoomDesejado - zoomIncrementos_Passos / 2f)
             {
                 camera.orthographicSize += zoomIncrementos_Passos;
             }
@@ -137,9 +137,9 @@ public class CameraEfeitos : MonoBehaviour
         if (shakeTempo > 0)
         {
 
-            if (shakeTempo < 0.035f)
+            if (shakeTempo < 0.010000001f)
             {
-                Vector2 shakePos = Random.insideUnitCircle * 0.0375f;
+                Vector2 shakePos = Random.insideUnitCircle * 0.010714286f;
                 // The shake sets x and y absolutely around the origin.
                 camera.transform.position = new Vector3(shakePos.x, shakePos.y, camera.transform.position.z);
                 shakeTempo -= Time.deltaTime;
@@ -151,9 +151,9 @@ public class CameraEfeitos : MonoBehaviour
                 shakeTempo -= Time.deltaTime;
 
             }
-            else if (shakeTempo < 0.010000001f)
+            else if (shakeTempo < 0.035f)
             {
-                Vector2 shakePos = Random.insideUnitCircle * 0.010714286f;
+                Vector2 shakePos = Random.insideUnitCircle * 0.0375f;
                 camera.transform.position = new Vector3(shakePos.x, shakePos.y, camera.transform.position.z);
                 shakeTempo -= Time.deltaTime;
             }

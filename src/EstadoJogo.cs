@@ -97,7 +97,7 @@ public class EstadoJogo : MonoBehaviour
     private void GuardarPontuacao()
     {
         // Keys are the song name plus "Pontos" or "Medalha". The score and medal are overwritten
-        // every round. "MedalhaMaxima" is written only when absent, so it keeps the first round's
+        // every round. "MedalhaMaxima" is written when absent or beaten, so it keeps the best
         // medal.
         string nomeMusica = PlayerPrefs.GetString("nomeMusicaEscolhida");
 
@@ -114,7 +114,7 @@ public class EstadoJogo : MonoBehaviour
 
         string musicaKeyMedalhaMaxima = musicaKeyMedalha + "Maxima";
 
-        if (!PlayerPrefs.HasKey(musicaKeyMedalhaMaxima))
+        if (!PlayerPrefs.HasKey(musicaKeyMedalhaMaxima) || PlayerPrefs.GetInt(musicaKeyMedalhaMaxima) < medalhaMusica)
         {
             PlayerPrefs.SetInt(musicaKeyMedalhaMaxima, medalhaMusica);
         }

@@ -107,7 +107,7 @@ public class InstanciarBotoesSelMusica : MonoBehaviour {
 		// Instancia o novo botao
 		GameObject novoElemento = Instantiate (botaoPrefab) as GameObject;
 		
-		// The name is the list index, which PlayRandomTrack uses to find the button with
+		// The name is the list index, which OtimizadorScore uses to find the button with
 		// GameObject.Find.
 		novoElemento.name = string.Empty + i;
 		// Even rows get a light grey tint to create alternating row colours.
@@ -167,11 +167,13 @@ public class InstanciarBotoesSelMusica : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// With filtered results the chosen index's button may not exist, so Find returns null. Buttons
-	/// whose Destroy is still pending can also be found.
+	/// Picks one of the list's buttons, so a search limits the pick to its results, and an empty list
+	/// picks none. Buttons whose Destroy is still pending can also be picked.
 	/// </summary>
 	public void PlayRandomTrack () {
-		GameObject.Find (string.Empty + Random.Range (0, numTotalMusicas)).GetComponent<Button> ().onClick.Invoke ();
+		if (contentorBotoes.transform.childCount > 0) {
+			contentorBotoes.transform.GetChild (Random.Range (0, contentorBotoes.transform.childCount)).GetComponent<Button> ().onClick.Invoke ();
+		}
 	}
 	
 }

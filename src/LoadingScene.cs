@@ -18,6 +18,7 @@ public class LoadingScene : MonoBehaviour {
         if (loadScene) {            
             ecraLoading.SetActive(true);
             StartCoroutine(LoadNewScene());
+            loadScene = false;
         }
     }
 

@@ -127,8 +127,8 @@ public class MenuInicialMusica : MonoBehaviour {
             amplitudeHighest = currentAmplitude;
         }
 
-        amplitude = currentAmplitude / amplitudeHighest;
-        amplitudeBuffer = currentAmplitudeBuffer / amplitudeHighest;
+        amplitude = amplitudeHighest > 0 ? currentAmplitude / amplitudeHighest : 0;
+        amplitudeBuffer = amplitudeHighest > 0 ? currentAmplitudeBuffer / amplitudeHighest : 0;
     }
 
     void AudioProfile(float audioProfile) {

@@ -44,13 +44,13 @@ public class MostrarPontuacaoGameOver : MonoBehaviour {
 		// Mostra a pontuação que se obteve com ao tocar a musica
 		GetComponent<Text> ().text = pontos + string.Empty;
 
-		// "PontosAnterior" holds the best score, and "MedalhaMaxima" holds the medal earned with
-		// that best score, not the highest medal ever earned.
+		// "PontosAnterior" holds the best score, and "MedalhaMaxima" the best medal, which a new
+		// best score with a lower medal does not lower.
 		if (PlayerPrefs.HasKey (musica + "PontosAnterior")) {
 			int pontuacaoAnterior = PlayerPrefs.GetInt (musica + "PontosAnterior");
 			if (pontos > pontuacaoAnterior) {  // se for uma nova melhor pontuação da melhor pontuação faz update
 				PlayerPrefs.SetInt (musica + "PontosAnterior", pontos);
-				PlayerPrefs.SetInt (musica + "MedalhaMaxima", medalha);
+				PlayerPrefs.SetInt (musica + "MedalhaMaxima", System.Math.Max (medalha, PlayerPrefs.GetInt (musica + "MedalhaMaxima")));
 				novoHighScoreText.SetActive (true);
 			}
 			anteriorHighScore.SetActive (true);

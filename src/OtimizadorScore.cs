@@ -86,9 +86,8 @@ public class OtimizadorScore : MonoBehaviour {
         //parte que desabilita os botões fora do range de visibilidade
         if (!pesquisa)
         {
-            // Nothing is hidden while indice is 20 or less. Otherwise the 20 buttons before the
-            // index and those from indice + 20 to indice + 39 are hidden.
-            if (indice > 20)
+            // The 20 buttons before the index and those from indice + 17 to indice + 39 are hidden.
+            if (indice >= 0)
             {
                 int b = 0;
                 for (int i = -20; i < 0; i++)
@@ -98,7 +97,7 @@ public class OtimizadorScore : MonoBehaviour {
                     if (b > (numBotoes - 1)) { break; }
                     GameObject.Find("" + b).transform.localScale = new Vector3(0, 0, 0);
                 }
-                for (int i = 20; i < 40; i++)
+                for (int i = 17; i < 40; i++)
                 {
                     b = indice + i;
                     if (b > (numBotoes - 1)) { break; }

@@ -294,14 +294,14 @@ public partial class SpawnerInimigos : MonoBehaviour
         if (nVezesSemPos2 > 5)
         {
             nVezesSemPos2 = 0;
-            nVezesSeguidasPos2 = 2;
+            nVezesSeguidasPos2 = 1;
             pos = 2;
         }
 
         if (nVezesSemPos3 > 5)
         {
             nVezesSemPos3 = 0;
-            nVezesSeguidasPos3 = 3;
+            nVezesSeguidasPos3 = 1;
             pos = 3;
         }
 

@@ -60,6 +60,7 @@ public class GameOverTestes : Jogo {
         Assert.Equal("Lista Musicas", Motor.cenaAtual);
         Cmd("click 0", "wait 0.3", "click Jogar", "wait 1.5", "click Menu");
         Assert.NotNull(Obj("EcraLoading"));
+        Assert.False(Obj("Menu").GetComponent<LoadingScene>().loadScene);
         Cmd("wait 0.1");
         Assert.Equal("Menu Inicial", Motor.cenaAtual);
     }

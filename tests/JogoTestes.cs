@@ -87,6 +87,7 @@ public class JogoTestes : Jogo {
         Cancao("Outro - Meio", 1);
         Iniciar("int\tPoderesEscudo\t1");
         Jogar();
+        Cor(Obj("Fundo").GetComponent<SpriteRenderer>().color, 0, 0, 0);
         Perseguir(8, () => Pontuacao().pontuacao < 0);
         Assert.Equal(-450, Pontuacao().pontuacao);
         Assert.Equal(0, Obj("Escudo").GetComponent<Image>().fillAmount);
@@ -94,6 +95,8 @@ public class JogoTestes : Jogo {
         Color fundo = Obj("Fundo").GetComponent<SpriteRenderer>().color;
         Assert.True(fundo.r > 0.5f && fundo.g == 0 && fundo.b == 0);
         Assert.NotEqual(0f, Camera.main.transform.position.x);
+        Cmd("wait 1");
+        Assert.Equal("-450", Texto("Pontuacao"));
     }
 
     [Fact]
@@ -208,10 +211,11 @@ public class JogoTestes : Jogo {
     public void Fim_da_musica_guarda_pontos_e_medalha_e_avisa_o_servico() {
         Cancao("Banda A - Alfa", 3);
         Cancao("Outro - Meio", 1);
-        Iniciar();
+        Iniciar("int\tAlfa-Banda AMedalhaMaxima\t1\nint\tAlfa-Banda APontosAnterior\t5000");
         Jogar();
         Perseguir(2.2f);
         AtualizadorScore score = Pontuacao();
+        score.adicionarPontos(1000);
         int pontos = score.pontuacao, medalha = score.CalculaMedalha(), abates = EstadoJogo.instance.navesDestruidas;
         Cmd("wait 1");
         Assert.Equal("GameOver", Motor.cenaAtual);

@@ -81,7 +81,9 @@ public class ListaTestes : Jogo {
         Cancao("Banda A - Alfa", 1);
         Cancao("Outro - Meio", 1);
         Iniciar();
-        Cmd("click Play", "wait 0.3", "click Aleatoria", "wait 0.3");
+        Cmd("click Play", "wait 0.3", "search nada", "click Aleatoria", "wait 0.3");
+        Assert.Null(Obj("MusicaSelecionada"));
+        Cmd("search", "click Aleatoria", "wait 0.3");
         Assert.Contains(Texto("NomeMusica"), new[] { "Alfa", "Meio" });
         Cmd("click Jogar", "wait 2");
         Assert.Equal("GameOver", Motor.cenaAtual);

@@ -12,6 +12,7 @@ public class MenuTestes : Jogo {
         Iniciar();
         AudioSource fonte = Obj("Musica").GetComponent<AudioSource>();
         Assert.True(fonte.isPlaying);
+        Assert.Equal(0.1f, Obj("Musica").GetComponent<MenuInicialMusica>().intensidade);
         Assert.Equal(1, PlayerPrefs.GetInt("MusicaOn"));
         fonte.clip = new WWW("file://" + tema).GetAudioClip(false, false);
         fonte.Play();

@@ -46,6 +46,11 @@ public class RegrasTestes : Jogo {
         Assert.True(Obj("Prata") != null && Obj("NovoHigh") == null);
         Assert.Equal(("900", "3", 10, 900, 3), (Texto("AnteriorTexto"), Texto("NumOrbs"), PlayerPrefs.GetInt("NumeroTotalOrbs"),
             PlayerPrefs.GetInt("Alfa-Banda APontosAnterior"), PlayerPrefs.GetInt("Alfa-Banda AMedalhaMaxima")));
+        PlayerPrefs.SetInt("Alfa-Banda APontos", 1000);
+        PlayerPrefs.SetInt("Alfa-Banda AMedalha", 1);
+        SceneManager.LoadScene("GameOver");
+        Cmd("wait 1.5");
+        Assert.Equal((1000, 3), (PlayerPrefs.GetInt("Alfa-Banda APontosAnterior"), PlayerPrefs.GetInt("Alfa-Banda AMedalhaMaxima")));
     }
 
     [Fact]
@@ -58,9 +63,13 @@ public class RegrasTestes : Jogo {
         Assert.True(Obj("EscudoToggle").GetComponent<Toggle>().isOn);
     }
 
-    [Fact]
-    public void Faixa_cansada_passa_para_a_segunda_e_a_esquecida_e_forcada() {
-        Cancao("Banda A - Alfa", 7, t => 0.6 * System.Math.Sin(2 * System.Math.PI * 60 * t) + 0.15 * System.Math.Sin(2 * System.Math.PI * 800 * t));
+    [Theory]
+    [InlineData(new[] { 60.0 }, new[] { 800.0 }, "11112")]
+    [InlineData(new[] { 200.0, 450.0, 900.0 }, new[] { 2000.0, 4000.0 }, "22223")]
+    [InlineData(new[] { 2000.0, 4000.0, 8000.0 }, new[] { 60.0 }, "33331")]
+    public void Faixa_cansada_passa_para_a_segunda_e_a_esquecida_e_forcada(double[] forte, double[] fraca, string troca) {
+        Cancao("Banda A - Alfa", 7, t => forte.Sum(f => 0.6 / forte.Length * System.Math.Sin(2 * System.Math.PI * f * t))
+            + fraca.Sum(f => 0.15 / fraca.Length * System.Math.Sin(2 * System.Math.PI * f * t)));
         Cancao("Outro - Meio", 1);
         Iniciar();
         Cmd("click Play", "wait 0.3", "click 0", "wait 0.3", "click Jogar");
@@ -70,10 +79,9 @@ public class RegrasTestes : Jogo {
             Cmd("wait 0");
         }
         string sequencia = string.Concat(faixas);
-        int quatro = sequencia.IndexOf("1111");
-        Assert.True(quatro >= 0 && quatro + 4 < sequencia.Length, sequencia);
-        Assert.Equal('2', sequencia[quatro + 4]);
-        Assert.Contains('3', sequencia);
+        Assert.Contains(troca, sequencia);
+        Assert.DoesNotContain(troca.Substring(0, 4) + troca[0], sequencia);
+        Assert.Contains("123".Except(troca).Single(), sequencia);
     }
 
     [Fact]
@@ -126,10 +134,8 @@ public class RegrasTestes : Jogo {
         Iniciar();
         Cmd("click Play", "wait 0.3");
         Assert.Equal(new[] { "Estragada", "Mau", "0:00" }, Obj("0").GetComponentsInChildren<Text>().Select(t => t.text));
-        Jogar();
-        Cmd("wait 3");
+        Cmd("click 0", "wait 0.3", "click Jogar", "wait 1");
         Assert.Contains("[Audio] cannot read", log.ToString());
-        Assert.Equal("Jogo", Motor.cenaAtual);
-        Assert.False(EstadoJogo.instance.cenaCarregada);
+        Assert.Equal("GameOver", Motor.cenaAtual);
     }
 }
