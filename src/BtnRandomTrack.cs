@@ -30,7 +30,7 @@ public class BtnRandomTrack : MonoBehaviour {
 		ListaMusicas Lista;
 		Lista = new ListaMusicas ();
 		int RandomTrackIndex = UnityEngine.Random.Range (0, Lista.getNumMusicas ());
-		SetRandomTrakcInfo (Lista.getListaMusicasByIndex (RandomTrackIndex));
+		SetRandomTrackInfo (Lista.getListaMusicasByIndex (RandomTrackIndex));
 	}
 
 	/// <summary>
@@ -38,7 +38,7 @@ public class BtnRandomTrack : MonoBehaviour {
 	/// scene reads either path the same way. tempo.Minutes excludes hours: a 65-minute track stores
 	/// 5.
 	/// </summary>
-	void SetRandomTrakcInfo (MusicaInfo musicaInfo) {
+	void SetRandomTrackInfo (MusicaInfo musicaInfo) {
 
 		string titulo = musicaInfo.getTitulo ();
 		string artista = musicaInfo.getArtista ();

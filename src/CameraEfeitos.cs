@@ -87,31 +87,31 @@ public class CameraEfeitos : MonoBehaviour
 
     public void setZoom()
     {
-        float temp = AudioEngine.instance.GetAmplitudeMedia();
+        float amplitudeMedia = AudioEngine.instance.GetAmplitudeMedia();
         
         // Louder audio gives a smaller orthographic size, which zooms in. With zoomMaximo 4: 0.2
         // gives 4.8, 0.25 gives 4.4, and 0.3 or above gives 4.
-        if (temp < 0.18f)
+        if (amplitudeMedia < 0.18f)
         {
             zoomDesejado = 5f;
         }
-        else if (temp < 0.21f)
+        else if (amplitudeMedia < 0.21f)
         {
             zoomDesejado = zoomMaximo + zoomIncrementos + zoomIncrementos + zoomIncrementos + zoomIncrementos;
         }
-        else if (temp < 0.24f)
+        else if (amplitudeMedia < 0.24f)
         {
             zoomDesejado = zoomMaximo + zoomIncrementos + zoomIncrementos + zoomIncrementos;
         }
-        else if (temp < 0.27f)
+        else if (amplitudeMedia < 0.27f)
         {
             zoomDesejado = zoomMaximo + zoomIncrementos + zoomIncrementos;
         }
-        else if (temp < 0.3f)
+        else if (amplitudeMedia < 0.3f)
         {
             zoomDesejado = zoomMaximo + zoomIncrementos;
         }
-        else if (temp < 0.35f)
+        else if (amplitudeMedia < 0.35f)
         {
             zoomDesejado = zoomMaximo;
         }

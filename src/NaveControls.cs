@@ -30,11 +30,11 @@ public class NaveControls : MonoBehaviour {
         pontuacao = GameObject.Find("Pontuacao");
         Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
         Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-        float nsoize = GetComponent<SpriteRenderer>().bounds.extents.x;
+        float metadeLarguraNave = GetComponent<SpriteRenderer>().bounds.extents.x;
         // The right screen edge in world units minus half the ship width keeps the whole sprite on
         // screen. The clamp is symmetric, so it matches the screen only with the camera centred on
         // x = 0.
-        maxWidth = targetWidth.x - nsoize;
+        maxWidth = targetWidth.x - metadeLarguraNave;
     }
 
     void Update() {

@@ -70,7 +70,7 @@ public partial class SpawnerInimigos : MonoBehaviour
     {
         Vector3 spawnPos = SpawnPos();
 
-        int randomIman;
+        int randomInimigo;
         // The int overload of Random.Range excludes the upper bound, so values are 0 to 14. Types
         // 1, 2, 4 and 5 each come up 3 in 15 times, 6 comes up 2 in 15, and 3 comes up 1 in 15.
         // The default branch is never reached.
@@ -78,52 +78,52 @@ public partial class SpawnerInimigos : MonoBehaviour
         switch (randValue)
         {
             case 0:
-                randomIman = 1;
+                randomInimigo = 1;
                 break;
             case 1:
-                randomIman = 1;
+                randomInimigo = 1;
                 break;
             case 2:
-                randomIman = 1;
+                randomInimigo = 1;
                 break;
             case 3:
-                randomIman = 2;
+                randomInimigo = 2;
                 break;
             case 4:
-                randomIman = 2;
+                randomInimigo = 2;
                 break;
             case 5:
-                randomIman = 2;
+                randomInimigo = 2;
                 break;
             case 6:
-                randomIman = 4;
+                randomInimigo = 4;
                 break;
             case 7:
-                randomIman = 4;
+                randomInimigo = 4;
                 break;
             case 8:
-                randomIman = 4;
+                randomInimigo = 4;
                 break;
             case 9:
-                randomIman = 5;
+                randomInimigo = 5;
                 break;
             case 10:
-                randomIman = 5;
+                randomInimigo = 5;
                 break;
             case 11:
-                randomIman = 5;
+                randomInimigo = 5;
                 break;
             case 12:
-                randomIman = 6;
+                randomInimigo = 6;
                 break;
             case 13:
-                randomIman = 6;
+                randomInimigo = 6;
                 break;
             case 14:
-                randomIman = 3;
+                randomInimigo = 3;
                 break;
             default:
-                randomIman = 5;
+                randomInimigo = 5;
                 break;
         }
 
@@ -134,23 +134,23 @@ public partial class SpawnerInimigos : MonoBehaviour
 
         // corInicial and vidaInicial may be changed through ref. The returned value is the delay
         // until the next spawn.
-        float tempo = DeterminaTempoEVida(nivelFinal, randomIman, ref corInicial, ref vidaInicial);
+        float tempo = DeterminaTempoEVida(nivelFinal, randomInimigo, ref corInicial, ref vidaInicial);
 
-        PoolManager.instance.Spawn_Inimigo(randomIman, spawnPos, randomScale, corInicial, vidaInicial);
+        PoolManager.instance.Spawn_Inimigo(randomInimigo, spawnPos, randomScale, corInicial, vidaInicial);
         return tempo;
     }
 
     private Vector3 SpawnPos()
     {
-        List<float> bandasfoo = new List<float>();
+        List<float> bandas = new List<float>();
         // Three lanes come from the eight bands: low (0–1), mid (2–4) and high (5–7). On a tie,
         // IndexOf returns the first match, so the lower lane wins.
-        bandasfoo.Add((AudioEngine.audioBand[0] + AudioEngine.audioBand[1]) / 2f);
-        bandasfoo.Add((AudioEngine.audioBand[2] + AudioEngine.audioBand[3] + AudioEngine.audioBand[4]) / 3f);
-        bandasfoo.Add((AudioEngine.audioBand[5] + AudioEngine.audioBand[6] + AudioEngine.audioBand[7]) / 3f);
+        bandas.Add((AudioEngine.audioBand[0] + AudioEngine.audioBand[1]) / 2f);
+        bandas.Add((AudioEngine.audioBand[2] + AudioEngine.audioBand[3] + AudioEngine.audioBand[4]) / 3f);
+        bandas.Add((AudioEngine.audioBand[5] + AudioEngine.audioBand[6] + AudioEngine.audioBand[7]) / 3f);
         
-        float max = bandasfoo.Max();
-        int maxIndex = bandasfoo.IndexOf(max);
+        float max = bandas.Max();
+        int maxIndex = bandas.IndexOf(max);
         int pos = 0;
 
         // The loudest lane is used unless it has already had more than 3 spawns in a row. In that
@@ -159,9 +159,9 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos1 > 3)
             {
-                List<float> descendingList = bandasfoo;
+                List<float> descendingList = bandas;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg) + 1;
+                maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
 
                 nVezesSeguidasPos1 = 0;
@@ -201,9 +201,9 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos2 > 3)
             {
-                List<float> descendingList = bandasfoo;
+                List<float> descendingList = bandas;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg) + 1;
+                maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos2 = 0;
                 if (maxIndex == 1)
@@ -242,9 +242,9 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos3 > 3)
             {
-                List<float> descendingList = bandasfoo;
+                List<float> descendingList = bandas;
                 var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
-                maxIndex = bandasfoo.IndexOf(seg) + 1;
+                maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos3 = 0;
                 if (maxIndex == 1)
