@@ -104,10 +104,9 @@ public class AlteraIntensidadeAmplitude : MonoBehaviour {
 
     void UpdateIntensidadeCor(float intensidade) //calcula um novo valor para a cor pós intensidade da música
     {
-        float newColor;
         // The target falls as volume rises: volume 0 gives 0.93, 0.5 gives about 0.72, and 1 gives
         // 0.085.
-        newColor = -(intensidade * intensidade) * 0.845f + 0.93f;
+        float newColor = -(intensidade * intensidade) * 0.845f + 0.93f;
         corintens = newColor;
 
         // valorCor moves a fixed step per frame toward the target, so it lags the music and can

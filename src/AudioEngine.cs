@@ -163,7 +163,7 @@ public class AudioEngine : MonoBehaviour
                 // Each sample is weighted by its bin index + 1. The sum is divided by the samples
                 // consumed so far, not by the band's own size. For example, band 0 is (s0·1 +
                 // s1·2) / 2 · 10.
-                media += (amostras[contador] * ((contador + 1)));
+                media += amostras[contador] * (contador + 1);
                 contador++;
             }
 
@@ -186,8 +186,7 @@ public class AudioEngine : MonoBehaviour
         }
         // Mean of the eight normalised bands. This single value drives enemy speed, zoom and spawn
         // level.
-        soma = (soma / 8f);
-        amplitudeMedia = soma;
+        amplitudeMedia = soma / 8f;
     }
 
     public IEnumerator StartAudio(AudioSource audioSource, string caminhoFicheiro)

@@ -27,8 +27,7 @@ public class BtnRandomTrack : MonoBehaviour {
 	/// returns 0 and indexing it throws.
 	/// </summary>
 	void SetToPlayRandomTrack () {
-		ListaMusicas Lista;
-		Lista = new ListaMusicas ();
+		ListaMusicas Lista = new ListaMusicas ();
 		int RandomTrackIndex = UnityEngine.Random.Range (0, Lista.getNumMusicas ());
 		SetRandomTrackInfo (Lista.getListaMusicasByIndex (RandomTrackIndex));
 	}

@@ -28,7 +28,6 @@ public class DanoDuploHandler : MonoBehaviour {
         imgBotao = GetComponent<Image>();
         estado = 0;
         imgBotao.fillAmount = 0;
-        recarregar = true;
         // recarregar ends false here; the first LateUpdate sees estado 0 and turns charging on.
         recarregar = false;
 	}

@@ -34,8 +34,6 @@ public class EscudoHandler : MonoBehaviour
         // recharging on.
         estado = 0;
         imgBotao.fillAmount = 0;
-        recarregar = true;
-
         recarregar = false;
     }
 

@@ -31,39 +31,39 @@ public class FPSalvo : MonoBehaviour
         {
             Screen.SetResolution(1080, 1920, true);
         }
-        else if ((altura < 1920) && (altura > (1790)))
+        else if (altura < 1920 && altura > 1790)
         {
             Screen.SetResolution(1008, 1792, true);
         }
-        else if ((altura <= (1790)) && (altura > (1660)))
+        else if (altura <= 1790 && altura > 1660)
         {
             Screen.SetResolution(936, 1664, true);
         }
-        else if ((altura <= (1660)) && (altura > (1500)))
+        else if (altura <= 1660 && altura > 1500)
         {
             Screen.SetResolution(864, 1536, true);
         }
-        else if ((altura <= (1500)) && (altura > (1400)))
+        else if (altura <= 1500 && altura > 1400)
         {
             Screen.SetResolution(792, 1408, true);
         }
-        else if ((altura <= (1400)) && (altura > (1250)))
+        else if (altura <= 1400 && altura > 1250)
         {
             Screen.SetResolution(720, 1280, true);
         }
-        else if ((altura <= (1250)) && (altura > (1020)))
+        else if (altura <= 1250 && altura > 1020)
         {
             Screen.SetResolution(576, 1024, true);
         }
-        else if ((altura <= (1020)) && (altura > (760)))
+        else if (altura <= 1020 && altura > 760)
         {
             Screen.SetResolution(432, 768, true);
         }
-        else if ((altura <= (760)) && (altura > (630)))
+        else if (altura <= 760 && altura > 630)
         {
             Screen.SetResolution(360, 640, true);
         }
-        else if ((altura <= (630)) && (altura > (510)))
+        else if (altura <= 630 && altura > 510)
         {
             Screen.SetResolution(288, 512, true);
         }

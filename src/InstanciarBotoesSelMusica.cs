@@ -105,7 +105,7 @@ public class InstanciarBotoesSelMusica : MonoBehaviour {
 
 	void CriaNovoBotao (string nomeMusica, string artista, string caminho, long duracao, int i) {
 		// Instancia o novo botao
-		GameObject novoElemento = Instantiate (botaoPrefab) as GameObject;
+		GameObject novoElemento = Instantiate (botaoPrefab);
 		
 		// The name is the list index, which OtimizadorScore uses to find the button with
 		// GameObject.Find.

@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class ListaMusicasBridge {
 
-    public ListaMusicasBridge() {
-    }
-
     /// <summary>
     /// On Android this reads the phone's songs through the Java plugin. Elsewhere it returns a
     /// fixed test list of files under Application.dataPath. It returns null only on Android, when

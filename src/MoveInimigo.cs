@@ -122,8 +122,7 @@ public class MoveInimigo : MonoBehaviour
                 AnimarAtingirObstaculo(50, corNova);
             } else
             {
-                int numPartAux = (int)(5f / vidaInimigo);
-                AnimarAtingirObstaculo(numPartAux, corNova);
+                AnimarAtingirObstaculo((int)(5f / vidaInimigo), corNova);
             }
         }
     }

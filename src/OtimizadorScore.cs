@@ -32,16 +32,14 @@ public class OtimizadorScore : MonoBehaviour {
                 // For example, 50 buttons and valor 0.5 give total 37 and indice 18, so buttons 18
                 // to 34 are shown.
                 int total = numBotoes - 13;
-                int indice = 0;
-                indice = (int)(total * valor); //cálculo que retorna o índice dos botões que devem estar visíveis.
+                int indice = (int)(total * valor); //cálculo que retorna o índice dos botões que devem estar visíveis.
                 LimpaBotoesDepoisDoScroll(indice);
                 if (indice < (numBotoes - 17)) //se o índice é menor que o numero de botões menos 17,
                                                           //aparecem os 17 botões a partir do índice.
                 {
                     for (int i = 0; i < 17; i++)
                     {
-                        int valor2 = indice + i;
-                        GameObject.Find("" + valor2).transform.localScale = new Vector3(1, 1, 1);
+                        GameObject.Find("" + (indice + i)).transform.localScale = new Vector3(1, 1, 1);
                     }
                 }
                 else //se não, os 20 últimos devem estar visíveis

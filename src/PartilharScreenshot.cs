@@ -3,10 +3,6 @@ using System;
 
 public class PartilharScreenshot : MonoBehaviour
 {
-	public PartilharScreenshot()
-	{
-	}
-
 	public void ShareImage()
 	{
 		// CaptureScreenshot writes the file asynchronously, so on this first call the file may not

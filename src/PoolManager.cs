@@ -246,7 +246,7 @@ public class PoolManager : MonoBehaviour
         {
             // Copies start at the origin with the prefab's rotation and stay inactive until
             // spawned.
-            GameObject novoObjeto = Instantiate(objeto, new Vector3(0, 0, 0), objeto.transform.rotation) as GameObject;
+            GameObject novoObjeto = Instantiate(objeto, new Vector3(0, 0, 0), objeto.transform.rotation);
             novoObjeto.SetActive(false);
             queue.Enqueue(novoObjeto);
         }

@@ -159,8 +159,7 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos1 > 3)
             {
-                List<float> descendingList = bandas;
-                var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
+                var seg = bandas.OrderByDescending(r => r).Skip(1).FirstOrDefault();
                 maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
 
@@ -201,8 +200,7 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos2 > 3)
             {
-                List<float> descendingList = bandas;
-                var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
+                var seg = bandas.OrderByDescending(r => r).Skip(1).FirstOrDefault();
                 maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos2 = 0;
@@ -242,8 +240,7 @@ public partial class SpawnerInimigos : MonoBehaviour
         {
             if (nVezesSeguidasPos3 > 3)
             {
-                List<float> descendingList = bandas;
-                var seg = descendingList.OrderByDescending(r => r).Skip(1).FirstOrDefault();
+                var seg = bandas.OrderByDescending(r => r).Skip(1).FirstOrDefault();
                 maxIndex = bandas.IndexOf(seg) + 1;
                 pos = maxIndex;
                 nVezesSeguidasPos3 = 0;
