@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 public static class Utilidades {
 
@@ -7,12 +8,8 @@ public static class Utilidades {
     /// </summary>
     public static void HSVToRGB(float h, ref float r, ref float g, ref float b) {
         float x = h * 6f;
-        r = Limitar(Math.Abs(x - 3f) - 1f);
-        g = Limitar(2f - Math.Abs(x - 2f));
-        b = Limitar(2f - Math.Abs(x - 4f));
-    }
-
-    private static float Limitar(float v) {
-        return v < 0 ? 0 : v > 1 ? 1 : v;
+        r = Mathf.Clamp(Math.Abs(x - 3f) - 1f, 0, 1);
+        g = Mathf.Clamp(2f - Math.Abs(x - 2f), 0, 1);
+        b = Mathf.Clamp(2f - Math.Abs(x - 4f), 0, 1);
     }
 }
